@@ -292,16 +292,16 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
         //заполнить комбобокс фильтра для статусов
         private void FillCbFilterOrgStatus()
         {
-            int index = 0;
+            // Item 0 of cbFilter is "Показать все", so the kinds start at 1.
+            int index = 1;
             string curStatus =
                 $"PPSORGSTATUSID='{new PayerStatusForDictHelpers(_connStr).ActualStatus().VELLABEXOrgStatusID}'";
             // ToTable with distinct = true gives one row per kind name/number pair, in table
-            // order. The table is looked up under a different letter case than it was loaded with,
-            // which the DataTableCollection indexer resolves when only one table matches.
-            DataTable dt = _dataSet.Tables["TBLPPSORGSTATUS"].DefaultView.ToTable(true, new[] { "PPSORGKINDNAME", "PPSORGKINDNUM" });
+            // order. The table is looked up under the name GetOrgStatusDataSource loaded it with.
+            DataTable dt = _dataSet.Tables["tblVELLABEXOrgStatus"].DefaultView.ToTable(true, new[] { "PPSORGKINDNAME", "PPSORGKINDNUM" });
             // Precondition: the table must already be loaded by GetOrgStatusDataSource, and the
             // actual status ID must be present in it. An empty match makes the [0] below throw.
-            DataRow[] filteredByIdStatus = _dataSet.Tables["TBLPPSORGSTATUS"].Select(curStatus);
+            DataRow[] filteredByIdStatus = _dataSet.Tables["tblVELLABEXOrgStatus"].Select(curStatus);
             int actualStatusNumber = Convert.ToInt32(filteredByIdStatus[0]["PPSORGKINDNUM"]);
             cbFilter.Items.Add(new FilterStruct { Name = "Показать все", Index = " IS NOT NULL" });
             foreach (DataRow row in dt.Rows)
@@ -833,7 +833,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                 DateTime expireDate = (DateTime)row.Cells["ExpireDate"].Value;
                 // Either of the two "no date" markers is shown as a blank cell.
                 if ((expireDate == BaseDTO.DateTime_NullValue) || (expireDate == DateTime.MinValue))
-                    row.Cells["ExpireDate"].Value = "";
+                    row.Cells["ExpireDate"].Value = DBNull.Value;
             }
             dgvDictionary.Refresh();
 
