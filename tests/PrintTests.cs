@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,7 +8,7 @@ namespace VELLABEX.Tests
 {
     /// <summary>
     /// Prints through the form's menu items, its print dialog and its preview, on the CUPS-PDF
-    /// printer that .ci/run installs, and reads the table's ruling off the rendered pages.
+    /// printer that .ci/run installs, and reads the table's ruling off the pages the preview shows.
     /// </summary>
     public class PrintTests : WindowTest
     {
@@ -23,12 +22,8 @@ namespace VELLABEX.Tests
                 {
                     if (open is PrintPreviewDialog preview)
                     {
-                        // The same rendering that the preview shows.
                         timer.Stop();
-                        var controller = new PreviewPrintController();
-                        preview.Document.PrintController = controller;
-                        preview.Document.Print();
-                        pages = controller.GetPreviewPageInfo().Select(page => new Bitmap(page.Image)).ToArray();
+                        pages = PreviewPages(preview.PrintPreviewControl);
                         preview.Close();
                         return;
                     }
@@ -39,6 +34,28 @@ namespace VELLABEX.Tests
             Find<MenuStrip>("menuStrip1").Items[menuItem].PerformClick();
             timer.Dispose();
             return pages;
+        }
+
+        /// <summary>
+        /// Each page as the preview draws it. StartPage stops at the last page, and below each
+        /// page the preview shows the top of the next, which is cut off.
+        /// </summary>
+        private static Bitmap[] PreviewPages(PrintPreviewControl control)
+        {
+            control.Dock = DockStyle.None;
+            control.Size = new Size(1300, 1300);
+            control.Zoom = 1;
+            control.StartPage = int.MaxValue;
+            return Enumerable.Range(0, control.StartPage + 1).Select(i =>
+            {
+                control.StartPage = i;
+                var view = new Bitmap(control.Width, control.Height);
+                control.DrawToBitmap(view, new Rectangle(Point.Empty, control.Size));
+                int x = view.Width / 2, background = view.GetPixel(x, 0).ToArgb();
+                int top = Enumerable.Range(0, view.Height).First(y => view.GetPixel(x, y).ToArgb() != background);
+                int bottom = Enumerable.Range(top, view.Height - top).FirstOrDefault(y => view.GetPixel(x, y).ToArgb() == background);
+                return view.Clone(new Rectangle(0, top, view.Width, (bottom > 0 ? bottom : view.Height) - top), view.PixelFormat);
+            }).ToArray();
         }
 
         private static bool Dark(Bitmap page, int x, int y)
@@ -58,7 +75,8 @@ namespace VELLABEX.Tests
         /// </summary>
         private static (int rows, int columns) Table(Bitmap page)
         {
-            bool[] across = Enumerable.Range(0, page.Height).Select(y => Enumerable.Range(0, page.Width).Count(x => Dark(page, x, y)) > page.Width / 2).ToArray();
+            int[] dark = Enumerable.Range(0, page.Height).Select(y => Enumerable.Range(0, page.Width).Count(x => Dark(page, x, y))).ToArray();
+            bool[] across = dark.Select(count => count > dark.Max() * 9 / 10).ToArray();
             int top = Array.IndexOf(across, true), bottom = Array.LastIndexOf(across, true);
             bool[] down = Enumerable.Range(0, page.Width).Select(x => Enumerable.Range(top, bottom - top).All(y => Dark(page, x, y))).ToArray();
             return (Runs(across) - 2, Runs(down) - 1);

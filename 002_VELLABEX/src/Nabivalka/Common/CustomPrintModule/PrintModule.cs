@@ -7,12 +7,15 @@ namespace VELLABEX.Nabivalka.Common.CustomPrintModule
     public class PrintModule
     {
         /// <summary>
-        /// Joins both dialogs to the document that is about to be printed.
+        /// Joins both dialogs to the document that is about to be printed. The print dialog gets
+        /// the document's printer settings, where the printer, range and copies chosen in it land:
+        /// given the document itself, Mono's dialog also replaces the document's print controller,
+        /// and the preview then sends the pages to the printer instead of showing them.
         /// </summary>
         public void InstallPrintProperties(PrintPreviewDialog printPreviewDialog, PrintDialog printDialog, PrintDocument printDocument)
         {
             printPreviewDialog.Document = printDocument;
-            printDialog.Document = printDocument;
+            printDialog.PrinterSettings = printDocument.PrinterSettings;
         }
 
         /// <summary>
