@@ -98,6 +98,9 @@ namespace VELLABEX.Tests
             filter.SelectedIndex = 0;
             Search("72");
             Assert.Equal(new[] { "7233", "7210" }, Shown("OKRBCODE"));
+            Search("'[*");
+            Assert.Empty(Shown("OKRBCODE"));
+            Search("72");
             Find<CheckBox>("cbRazdel23Only").Checked = true;
             Assert.Equal(new[] { "7233" }, Shown("OKRBCODE"));
         }

@@ -97,9 +97,10 @@ namespace VELLABEX.Tests
                 "INSERT INTO tblProfessionDetail SELECT i, 'Должность ' || i, 'Профессия' FROM n;");
             Bitmap[] pages = PrintThroughPreview("mnPrintAllRows");
 
+            var tables = pages.Select(Table).ToArray();
             Assert.Equal(2, pages.Length);
-            Assert.Equal(100, pages.Sum(page => Table(page).rows));
-            Assert.All(pages, page => Assert.Equal(3, Table(page).columns));
+            Assert.Equal(100, tables.Sum(table => table.rows));
+            Assert.All(tables, table => Assert.Equal(3, table.columns));
             Assert.True(HasTitle(pages[0]));
             Assert.False(HasTitle(pages[1]));
         }
