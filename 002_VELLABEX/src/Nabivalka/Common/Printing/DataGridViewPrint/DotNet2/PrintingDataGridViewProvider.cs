@@ -94,7 +94,12 @@ namespace VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.DotNet2
             if (_pageNumber == 1 || _repeatColumnHeaders)
             {
                 using (var headerFont = new Font(_grid.Font, FontStyle.Bold))
-                    top += DrawRow(graphics, headerFont, area.Left, top, widths, columns.Select(c => c.HeaderText).ToArray());
+                {
+                    string[] headers = columns.Select(c => c.HeaderText).ToArray();
+                    float height = MeasureRow(graphics, headerFont, widths, headers);
+                    DrawRow(graphics, headerFont, area.Left, top, height, widths, headers);
+                    top += height;
+                }
             }
 
             // A row taller than the page is still printed, alone, so that every page moves on.
@@ -102,12 +107,14 @@ namespace VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.DotNet2
             {
                 DataGridViewRow row = _grid.Rows[_nextRow];
                 string[] texts = columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue)).ToArray();
-                if (rowsOnPage > 0 && top + MeasureRow(graphics, _grid.Font, widths, texts) > bottom)
+                float height = MeasureRow(graphics, _grid.Font, widths, texts);
+                if (rowsOnPage > 0 && top + height > bottom)
                 {
                     e.HasMorePages = true;
                     return;
                 }
-                top += DrawRow(graphics, _grid.Font, area.Left, top, widths, texts);
+                DrawRow(graphics, _grid.Font, area.Left, top, height, widths, texts);
+                top += height;
             }
         }
 
@@ -119,9 +126,8 @@ namespace VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.DotNet2
             return height + 2 * _cellPadding;
         }
 
-        private float DrawRow(Graphics graphics, Font font, float left, float top, float[] widths, string[] texts)
+        private void DrawRow(Graphics graphics, Font font, float left, float top, float height, float[] widths, string[] texts)
         {
-            float height = MeasureRow(graphics, font, widths, texts);
             for (int i = 0; i < texts.Length; i++)
             {
                 var cell = new RectangleF(left, top, widths[i], height);
@@ -131,7 +137,6 @@ namespace VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.DotNet2
                 graphics.DrawString(texts[i], font, Brushes.Black, cell);
                 left += widths[i];
             }
-            return height;
         }
     }
 }
