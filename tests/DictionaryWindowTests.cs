@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -111,6 +112,24 @@ namespace VELLABEX.Tests
             Open("mnItmProfDet", "INSERT INTO tblProfessionDetail VALUES ('001', 'Старший инженер', 'Должность');");
             Assert.Equal(new[] { "Старший инженер" }, Shown("PROFESSIONDETAILNAME"));
             Assert.Equal("Наименование производной должности", Grid.Columns["PROFESSIONDETAILNAME"].HeaderText);
+        }
+
+        [Fact]
+        public void ADictionaryOpensFromAFolderWithoutItsIcons()
+        {
+            string outputFolder = Environment.CurrentDirectory;
+            string otherFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "VELLABEX.Tests")).FullName;
+            File.Copy("schema.sql", Path.Combine(otherFolder, "schema.sql"), true);
+            Environment.CurrentDirectory = otherFolder;
+            try
+            {
+                Open("mnItmProfDet", "INSERT INTO tblProfessionDetail VALUES ('001', 'Старший инженер', 'Должность');");
+                Assert.Equal(new[] { "Старший инженер" }, Shown("PROFESSIONDETAILNAME"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = outputFolder;
+            }
         }
 
         [Fact]

@@ -21,7 +21,12 @@ namespace VELLABEX.Nabivalka.Helpers
 
         public static Icon LoadIcon(string pathToFile)
         {
-            return Icon.FromHandle(Load(pathToFile).GetHicon());
+            // The bitmap is released once the icon handle is made from it. A file that can't be
+            // loaded gives no icon, and the form keeps its default one.
+            using (Bitmap bitmap = Load(pathToFile))
+            {
+                return bitmap == null ? null : Icon.FromHandle(bitmap.GetHicon());
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using VELLABEX.Domain.Base;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Text.RegularExpressions;
 
 namespace VELLABEX.Nabivalka.Common.NorvoDex
 {
@@ -59,8 +60,9 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             
             foreach(KeyValuePair<int, string> pair in sortRes)
             {
-                // Matches by substring and takes the first hit in the list's ascending order.
-                string res = list.Find(item => item.IndexOf(pair.Value) >= 0);
+                // Matches by substring not followed by a digit, so 2.10 doesn't fill the 2.1 slot,
+                // and takes the first hit in the list's ascending order.
+                string res = list.Find(item => Regex.IsMatch(item, Regex.Escape(pair.Value) + @"(?!\d)"));
                 // Null is added when nothing matches, so the result always has exactly twelve
                 // slots.
                 newList.Add(res);

@@ -568,17 +568,19 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 
             if (_dataSet.Tables[tableName] == null)
             {
-                SQLiteConnection myconnection = new SQLiteConnection();
-                SQLiteDataAdapter myadapter = new SQLiteDataAdapter();
-                SQLiteCommand mycommand = new SQLiteCommand();
-                myconnection.ConnectionString = connection;
+                using (SQLiteConnection myconnection = new SQLiteConnection())
+                using (SQLiteDataAdapter myadapter = new SQLiteDataAdapter())
+                using (SQLiteCommand mycommand = new SQLiteCommand())
+                {
+                    myconnection.ConnectionString = connection;
 
-                mycommand.CommandText = selectCommand;
-                mycommand.Connection = myconnection;
+                    mycommand.CommandText = selectCommand;
+                    mycommand.Connection = myconnection;
 
-                myadapter.SelectCommand = mycommand;
-                // Fill opens the closed connection itself and closes it again after loading.
-                myadapter.Fill(_dataSet, tableName);
+                    myadapter.SelectCommand = mycommand;
+                    // Fill opens the closed connection itself and closes it again after loading.
+                    myadapter.Fill(_dataSet, tableName);
+                }
             }
             BindingSource bs = new BindingSource(_dataSet.Tables[tableName], "");
             return bs;
