@@ -40,8 +40,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 
 			// Takes the first matching row in query order, or null if none is valid now. An
 			// ExpireDate of MinValue means the status has no end date.
-			var actualPayerStatus = items.Find(item => item.BeginDate <= actualDate && (actualDate <= item.ExpireDate || item.ExpireDate == DateTime.MinValue));
-			return actualPayerStatus;
+			return items.Find(item => item.BeginDate <= actualDate && (actualDate <= item.ExpireDate || item.ExpireDate == DateTime.MinValue));
 		}
 
 		public List<PayerStatusForDict> GetStatuses()
@@ -66,7 +65,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 						// A NULL id becomes BaseDTO.Int_NullValue. NULL dates become
 						// DateTime.MinValue, so a missing begin date always passes the check in
 						// ActualStatus.
-						var payerStatus = new PayerStatusForDict(!reader.IsDBNull(0) ? Convert.ToInt32(reader.GetInt16(0)) : BaseDTO.Int_NullValue,
+						var payerStatus = new PayerStatusForDict(!reader.IsDBNull(0) ? reader.GetInt16(0) : BaseDTO.Int_NullValue,
 							!reader.IsDBNull(1) ? reader.GetDateTime(1) : DateTime.MinValue,
 							!reader.IsDBNull(2) ? reader.GetDateTime(2) : DateTime.MinValue,
 							reader["vellabexOrgCode"] == DBNull.Value ? "" : reader["vellabexOrgCode"].ToString(),

@@ -206,7 +206,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             this.printPreviewDialog.ClientSize = new System.Drawing.Size(400, 300);
             this.printPreviewDialog.Document = this.printDocument;
             this.printPreviewDialog.Enabled = true;
-            this.printPreviewDialog.Icon = ((System.Drawing.Icon)(VELLABEX.Nabivalka.Helpers.BitmapUtils.LoadIcon("Images/printPreviewDialog.ico")));
+            this.printPreviewDialog.Icon = VELLABEX.Nabivalka.Helpers.BitmapUtils.LoadIcon("Images/printPreviewDialog.ico");
             this.printPreviewDialog.Name = "printPreviewDialog";
             this.printPreviewDialog.Visible = false;
             // 
@@ -233,7 +233,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             this.ClientSize = new System.Drawing.Size(686, 583);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.menuStrip1);
-            this.Icon = ((System.Drawing.Icon)(VELLABEX.Nabivalka.Helpers.BitmapUtils.LoadIcon("Images/this.icon.ico")));
+            this.Icon = VELLABEX.Nabivalka.Helpers.BitmapUtils.LoadIcon("Images/this.icon.ico");
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "fDictionary";
             this.Text = "fDictionary";

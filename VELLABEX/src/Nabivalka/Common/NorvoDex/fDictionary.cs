@@ -69,13 +69,12 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             // calls RefreshImages afterwards.
             foreach (DataGridViewRow row in dgvDictionary.Rows)
             {
-                DataGridViewImageCell cmbUsedCell = (DataGridViewImageCell)row.Cells[newColumnName];
                 // Only a value whose text is exactly "1" gets the tick image. 0, DBNull (which
                 // gives an empty string) and anything else get the empty image.
                 if (row.Cells[sourceColumnName].Value.ToString() == "1")
-                    cmbUsedCell.Value = bot_ok;
+                    row.Cells[newColumnName].Value = bot_ok;
                 else
-                    cmbUsedCell.Value = bot_none;
+                    row.Cells[newColumnName].Value = bot_none;
             }
         }
 
@@ -582,8 +581,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                     myadapter.Fill(_dataSet, tableName);
                 }
             }
-            BindingSource bs = new BindingSource(_dataSet.Tables[tableName], "");
-            return bs;
+            return new BindingSource(_dataSet.Tables[tableName], "");
         }
 
         private void DgvSpecialMarks()
@@ -766,7 +764,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                 if (!string.IsNullOrEmpty(dateString))
                 {
                     row.Cells["RECEXPIREDATE"].Value =
-                        ((DateTime)row.Cells["RECEXPIREDATE"].Value).Date.ToShortDateString().ToString();
+                        ((DateTime)row.Cells["RECEXPIREDATE"].Value).Date.ToShortDateString();
                 }
             }
 
