@@ -57,10 +57,10 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 					{
 						// The full name is kind, then ". subkind" and ". type" when present. For
 						// example, "A", "B" and NULL give "A. B".
-						var temp = reader["vellabexOrgKindName"] == DBNull.Value ? "" : reader["vellabexOrgKindName"].ToString();
+						var statusFullName = reader["vellabexOrgKindName"] == DBNull.Value ? "" : reader["vellabexOrgKindName"].ToString();
 
-						temp += reader["vellabexOrgSubKindName"] == DBNull.Value ? "" : (". " + reader["vellabexOrgSubKindName"]);
-						temp += reader["vellabexOrgTypeName"] == DBNull.Value ? "" : (". " + reader["vellabexOrgTypeName"]);
+						statusFullName += reader["vellabexOrgSubKindName"] == DBNull.Value ? "" : (". " + reader["vellabexOrgSubKindName"]);
+						statusFullName += reader["vellabexOrgTypeName"] == DBNull.Value ? "" : (". " + reader["vellabexOrgTypeName"]);
 
 						// A NULL id becomes BaseDTO.Int_NullValue. NULL dates become
 						// DateTime.MinValue, so a missing begin date always passes the check in
@@ -69,7 +69,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 							!reader.IsDBNull(1) ? reader.GetDateTime(1) : DateTime.MinValue,
 							!reader.IsDBNull(2) ? reader.GetDateTime(2) : DateTime.MinValue,
 							reader["vellabexOrgCode"] == DBNull.Value ? "" : reader["vellabexOrgCode"].ToString(),
-							temp);
+							statusFullName);
 						items.Add(payerStatus);
 					}
 				}

@@ -270,7 +270,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 
         private class FilterStruct
         {
-            public string Index { get; set; }
+            public string Condition { get; set; }
 
             public override string ToString()
             {

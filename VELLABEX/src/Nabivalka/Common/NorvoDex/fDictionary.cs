@@ -54,12 +54,12 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             // Each call is wrapped separately because only some dictionaries have each image
             // column. Indexing a missing column throws, and that must not stop the other columns
             // from refreshing.
-            try { RefreshComboBoxColumn("leader", "ISLEADER");}catch{}
-            try { RefreshComboBoxColumn("ByUse", "ACTIVITYTYPECODE_BYUSE");}catch{}
-            try { RefreshComboBoxColumn("razdel3", "IsRazdel3"); }catch{}
+            try { RefreshImageColumn("leader", "ISLEADER");}catch{}
+            try { RefreshImageColumn("ByUse", "ACTIVITYTYPECODE_BYUSE");}catch{}
+            try { RefreshImageColumn("razdel3", "IsRazdel3"); }catch{}
         }
 
-        private void RefreshComboBoxColumn(string newColumnName, string sourceColumnName)
+        private void RefreshImageColumn(string newColumnName, string sourceColumnName)
         {
             Bitmap bot_ok = BitmapUtils.Load("Images/bot_ok.png");
             Bitmap bot_none = BitmapUtils.Load("Images/bot_none.png");
@@ -78,7 +78,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             }
         }
 
-        private void AddComboBoxColumn(string headerText, string newColumnName, string sourceColumnName)
+        private void AddImageColumn(string headerText, string newColumnName, string sourceColumnName)
         {
 
             var imgColumn = new DataGridViewImageColumn
@@ -91,7 +91,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
 
             dgvDictionary.Columns.Add(imgColumn);
 
-            RefreshComboBoxColumn(newColumnName, sourceColumnName);
+            RefreshImageColumn(newColumnName, sourceColumnName);
         }
 
         private void SetDgvDataSource(string dictionaryName)
@@ -106,7 +106,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                     // The image column is added only after DataSource is set, because it is filled
                     // from the bound rows. It must also exist before FillCbFilterImgExist, whose
                     // SelectedIndex = 0 triggers RefreshImages.
-                    AddComboBoxColumn("По применению", "ByUse", "ACTIVITYTYPECODE_BYUSE");
+                    AddImageColumn("По применению", "ByUse", "ACTIVITYTYPECODE_BYUSE");
                     FillCbFilterImgExist();
                     ShowFiltering("По применению");
                     // The search handler is attached per dictionary. For dictionaries that attach
@@ -117,13 +117,13 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                 case "mnItmSpecialMarks":
                     _bindingSource = GetSpecialMarksDataSource();
                     dgvDictionary.DataSource = _bindingSource;
-                    cbFilter.Items.Add(new FilterStruct { Name = "Показать все", Index = " IS NOT NULL" });
+                    cbFilter.Items.Add(new FilterStruct { Name = "Показать все", Condition = " IS NOT NULL" });
                     var res = new SpecalMarkDBForDict(_connStr).GetSpecialMarksResolution();
                     foreach (var el in res)
                     {
                         // Each distinct resolution becomes an equality suffix, such as ='X', that
                         // the handler appends to Trim(Resolution).
-                        cbFilter.Items.Add(new FilterStruct { Name = el, Index = $"='{el}'" });
+                        cbFilter.Items.Add(new FilterStruct { Name = el, Condition = $"='{el}'" });
                     }
                     // This fires cbFilter_SelectedIndexChanged, and index 0 removes any filter.
                     cbFilter.SelectedIndex = 0;
@@ -153,8 +153,8 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                     _bindingSource = GetOkrbDataSource();
                     dgvDictionary.DataSource = _bindingSource;
                     DgvOkrb();
-                    AddComboBoxColumn("Руководители", "leader", "ISLEADER");
-                    AddComboBoxColumn("Для III раздела Списков №1 и №2", "razdel3", "IsRazdel3");
+                    AddImageColumn("Руководители", "leader", "ISLEADER");
+                    AddImageColumn("Для III раздела Списков №1 и №2", "razdel3", "IsRazdel3");
                     ShowSearching();
                     FillCbFilterImgExist();
                     ShowFiltering("Руководитель");
@@ -302,10 +302,10 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             // actual status ID must be present in it. An empty match makes the [0] below throw.
             DataRow[] filteredByIdStatus = _dataSet.Tables["tblVELLABEXOrgStatus"].Select(curStatus);
             int actualStatusNumber = Convert.ToInt32(filteredByIdStatus[0]["PPSORGKINDNUM"]);
-            cbFilter.Items.Add(new FilterStruct { Name = "Показать все", Index = " IS NOT NULL" });
+            cbFilter.Items.Add(new FilterStruct { Name = "Показать все", Condition = " IS NOT NULL" });
             foreach (DataRow row in dt.Rows)
             {
-                cbFilter.Items.Add(new FilterStruct { Name = row[0].ToString(), Index = $"='{row[0]}'" });
+                cbFilter.Items.Add(new FilterStruct { Name = row[0].ToString(), Condition = $"='{row[0]}'" });
                 
                 // Setting SelectedIndex raises cbFilter_SelectedIndexChanged, which applies the
                 // kind filter at once.
@@ -317,9 +317,9 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
         //заполнить комбобокс фильтра для Imge колонок
         private void FillCbFilterImgExist()
         {
-            cbFilter.Items.Add(new FilterStruct { Index = " IS NOT NULL", Name = "Любое значение" });
-            cbFilter.Items.Add(new FilterStruct { Index = "=1", Name = "Да" });
-            cbFilter.Items.Add(new FilterStruct { Index = "IS NULL", Name = "Нет" });
+            cbFilter.Items.Add(new FilterStruct { Condition = " IS NOT NULL", Name = "Любое значение" });
+            cbFilter.Items.Add(new FilterStruct { Condition = "=1", Name = "Да" });
+            cbFilter.Items.Add(new FilterStruct { Condition = "IS NULL", Name = "Нет" });
             cbFilter.SelectedIndex = 0;
         }
 
@@ -375,18 +375,18 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                     if (cbFilter.SelectedIndex == 0 && _dictionaryName!= "mnItmOKRBOfficialDoc2017") _bindingSource.RemoveFilter();
                 else
                 {
-                    if (_dictionaryName == "mnItmSpecialMarks") DataFiltering($"Trim(Resolution) {curFilter.Index}");
+                    if (_dictionaryName == "mnItmSpecialMarks") DataFiltering($"Trim(Resolution) {curFilter.Condition}");
                     else if (_dictionaryName == "mnItmOrgStatus")
                     {
-                        DataFiltering($"PPSORGKINDNAME {curFilter.Index}");
+                        DataFiltering($"PPSORGKINDNAME {curFilter.Condition}");
                     }
                     else if (_dictionaryName == "mnItmVellabexProf")
                     {
-                        DataFiltering($"ACTIVITYTYPECODE_BYUSE {curFilter.Index}");
+                        DataFiltering($"ACTIVITYTYPECODE_BYUSE {curFilter.Condition}");
                     }
                     else if (_dictionaryName == "mnItmOkrb")
                     {
-                        DataFiltering($"ISLEADER {curFilter.Index}");
+                        DataFiltering($"ISLEADER {curFilter.Condition}");
                     }
                 }
                 RefreshImages();
@@ -420,7 +420,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                 // LIKE needs a string operand, so the code is converted first. Names match
                 // anywhere in the text, while codes match only from the start. Searching 23 finds
                 // names containing 23 and codes beginning with 23.
-                filterStr = $"(okrbname LIKE '%{searchText}%' OR CONVERT(OKRBCODE,'System.String') LIKE '{searchText}%') and ISLEADER {curFilter.Index}";
+                filterStr = $"(okrbname LIKE '%{searchText}%' OR CONVERT(OKRBCODE,'System.String') LIKE '{searchText}%') and ISLEADER {curFilter.Condition}";
             }
             else
             {
@@ -452,7 +452,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             // The resolution condition is always added. With the first entry (" IS NOT NULL"),
             // rows whose Resolution is null are still excluded.
             DataFiltering(
-                $"(SectionName LIKE '{searchText}%'or SubSectionName LIKE '{searchText}%'  or PARAGRAPHNAME LIKE '{searchText}%' or SUBPARAGRAPHNAME LIKE '{searchText}%' or POSITIONNAME LIKE '{searchText}%' or SPECIALMARKCODE LIKE '{searchText}%') and RESOLUTION {curFilter.Index}");
+                $"(SectionName LIKE '{searchText}%'or SubSectionName LIKE '{searchText}%'  or PARAGRAPHNAME LIKE '{searchText}%' or SUBPARAGRAPHNAME LIKE '{searchText}%' or POSITIONNAME LIKE '{searchText}%' or SPECIALMARKCODE LIKE '{searchText}%') and RESOLUTION {curFilter.Condition}");
 
 
             RefreshImages();
@@ -472,7 +472,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             // because " IS NOT NULL" would drop rows where it is null.
             if (cbFilter.SelectedIndex > 0)
                 DataFiltering(
-                    $"(okrbname LIKE '%{searchText}%' OR ppsname LIKE '%{searchText}%' OR CONVERT(okrbcode,'System.String') LIKE '{searchText}%') and ACTIVITYTYPECODE_BYUSE {curFilter.Index}");
+                    $"(okrbname LIKE '%{searchText}%' OR ppsname LIKE '%{searchText}%' OR CONVERT(okrbcode,'System.String') LIKE '{searchText}%') and ACTIVITYTYPECODE_BYUSE {curFilter.Condition}");
             else
                 DataFiltering(
                     $"okrbname LIKE '%{searchText}%' OR ppsname LIKE '%{searchText}%' OR CONVERT(okrbcode,'System.String') LIKE '{searchText}%'");
@@ -526,7 +526,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
                 // it keeps only the grid's own single-column sort.
                 if (_bindingSource != null)
                 {
-                    _bindingSource.Sort = getSortFilter();
+                    _bindingSource.Sort = GetSortString();
                 }
             }
             RefreshImages();
@@ -535,7 +535,7 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
         /// <summary>
         /// Создает строку для свойства Sort BindingSource из Kepp-value List
         /// </summary>
-        private string getSortFilter()
+        private string GetSortString()
         {
             // Joins the pairs with ", " and trims the trailing separator. An empty list yields an
             // empty string, which clears the sort.
@@ -849,12 +849,11 @@ namespace VELLABEX.Nabivalka.Common.NorvoDex
             int PageWidth = 840;
             int LandscapePageWidth = 1100;
 
-            // The local Width hides the form's Width property in this method.
-            int Width = grid.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+            int columnsWidth = grid.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
 
             // If the visible columns together are wider than 840, the page is printed landscape
             // and the grid is widened to 1100. Columns totalling 900 would print landscape.
-            if (Width > PageWidth)
+            if (columnsWidth > PageWidth)
             {
                 printPreviewDialog.Document.DefaultPageSettings.Landscape = true;
                 grid.Width = LandscapePageWidth;
